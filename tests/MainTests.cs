@@ -1,4 +1,4 @@
-// One test a job, through the host's setup and frame step and the unchanged src/main.cs
+// Runs each job of src/main.cs through the host's setup and frame step
 using Xunit;
 
 public class MainTests {
